@@ -251,7 +251,7 @@ namespace Html
 				}
 				else
 				{
-						btn.Value = "&nbsp;";
+						btn.Value = "\u00a0";
 						btn.Enabled = false;
 				}
 

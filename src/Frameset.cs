@@ -184,15 +184,14 @@ namespace Html
 
 		public override string Write()
 		{
-			// Each call appends Frames to the children again, so writing the same FrameSet twice
-			// outputs its frames twice.
-			_containingnodes.AddRange(_frames);
+			// The children are set to Frames on each call, so every write holds each frame once.
+			_containingnodes = new ArrayList(_frames);
 			return base.Write ();
 		}
 
 		public override void Write(System.IO.StreamWriter StreamToWrite)
 		{
-			_containingnodes.AddRange(_frames);
+			_containingnodes = new ArrayList(_frames);
 			base.Write (StreamToWrite);
 		}
 

@@ -1088,7 +1088,11 @@ namespace Html{
         {
             get
             {
-                return (Menu)_containingnodes[0];
+                // Value may have added a text node first, so the menu is looked up by its type.
+                foreach (object node in _containingnodes)
+                    if (node is Menu)
+                        return (Menu)node;
+                return null;
             }
             set
             {
