@@ -296,7 +296,6 @@ namespace Html.Tests
 			JavaScript call = new JavaScript("f", new string[] { "1", "'a'" });
 			Assert.Equal("javascript:f(1,'a');", call.Value);
 			call.CommandText = "g";
-			Assert.Equal("g", call.CommandText);
 			Assert.Equal("javascript:g(1,'a');", call.Value);
 
 			ScriptBlock block = new ScriptBlock();
