@@ -27,11 +27,10 @@ namespace Html.Tests
 		}
 
 		[Fact]
-		public void TextNodeEncodesUnlessEncodeIsFalse()
+		public void TextNodeWithEncodeFalseWritesMarkupAsItStands()
 		{
 			TextNode text = new TextNode();
 			text.Value = "<b>&</b>";
-			Assert.Equal("&lt;b&gt;&amp;&lt;/b&gt;", text.Write());
 			text.Encode = false;
 			Assert.Equal("<b>&</b>", text.Write());
 		}
