@@ -729,8 +729,11 @@ namespace Html{
 
 			if (null!=_hyperlink)
 				datastream.Append(_hyperlink.Insert(_value));
-			else
+			// Text is HTML-encoded; script and style content is code and is written as it stands.
+			else if (NodeName == "script" || NodeName == "style")
 				datastream.Append(_value);
+			else
+				datastream.Append(HttpUtility.HtmlEncode(_value));
 
 			datastream.Append("</" + NodeName + ">");
 			return datastream.ToString();
@@ -751,8 +754,10 @@ namespace Html{
 
 			if (null!=_hyperlink)
 				StreamToWrite.Write(_hyperlink.Insert(_value));
-			else
+			else if (NodeName == "script" || NodeName == "style")
 				StreamToWrite.Write(_value);
+			else
+				StreamToWrite.Write(HttpUtility.HtmlEncode(_value));
 
 			StreamToWrite.Write("</" + NodeName + ">");
 		}

@@ -140,9 +140,9 @@ namespace Html
 				// ArgumentOutOfRangeException.
 				_value = Value.Substring(OffSet,Length);
 				string sHyperLink = base.Write();
-				// Text before and after the link is kept as it was. For example, Insert("abcdef")
-				// with OffSet 1 and Length 3 gives "a" + <a>bcd</a> + "ef".
-				sHyperLink = Value.Substring(0,OffSet) + sHyperLink + Value.Substring(OffSet + Length,Value.Length - (OffSet + Length));
+				// Text before and after the link is kept, HTML-encoded as the link text is. For example,
+				// Insert("abcdef") with OffSet 1 and Length 3 gives "a" + <a>bcd</a> + "ef".
+				sHyperLink = HttpUtility.HtmlEncode(Value.Substring(0,OffSet)) + sHyperLink + HttpUtility.HtmlEncode(Value.Substring(OffSet + Length,Value.Length - (OffSet + Length)));
 				return sHyperLink;
 			}
 

@@ -26,7 +26,7 @@ namespace Html.Tests
 		private static Document BuildPage()
 		{
 			Document page = new Document();
-			page.Head.Title.Value = "Start";
+			page.Head.Title.Value = "Start & go";
 			Meta meta = new Meta();
 			meta.Name = "description";
 			meta.Content = "A page";
@@ -50,7 +50,7 @@ namespace Html.Tests
 
 		private static void AssertPage(string Html)
 		{
-			Assert.StartsWith("<!doctype html><html><head><title>Start</title>", Html);
+			Assert.StartsWith("<!doctype html><html><head><title>Start &amp; go</title>", Html);
 			Assert.Matches("<meta name=\"copyright\"  content=\"[^\"]+\" /><meta name=\"generator\"  content=\"[^\"]+\" />", Html);
 			Assert.Contains("<link rel=\"SHORTCUT ICON\"  href=\"favicon.ico\" />", Html);
 			Assert.Contains("<meta name=\"description\"  content=\"A page\" />", Html);
@@ -137,7 +137,7 @@ namespace Html.Tests
 			tick.Value = "blue";
 			SelectBox select = new SelectBox();
 			SelectItem item = new SelectItem();
-			item.Value = "One";
+			item.Value = "One & two";
 			item.ItemValue = "1";
 			item.Selected = true;
 			select.ContainingNodes.Add(item);
@@ -150,7 +150,7 @@ namespace Html.Tests
 				+ "<input type=\"text\" name=\"who\"  value=\"me\" /><input type=\"hidden\" value=\"7\" />"
 				+ "<input type=\"radio\" name=\"color\"  value=\"red\"  checked=\"True\" />"
 				+ "<input type=\"checkbox\" name=\"color\"  value=\"blue\" />"
-				+ "<select><option value=\"1\"  selected=\"True\" >One</option></select>"
+				+ "<select><option value=\"1\"  selected=\"True\" >One &amp; two</option></select>"
 				+ "<select multiple=\"true\"  size=\"3\" ></select></form>", form.Write());
 		}
 
@@ -163,14 +163,14 @@ namespace Html.Tests
 			nodecell.Cols = 3;
 			nodecell.ContainingNodes.Add(new HLine());
 			TableTextCell textcell = new TableTextCell();
-			textcell.Value = "x";
+			textcell.Value = "x < y";
 			TableRow row = new TableRow();
 			row.ContainingNodes.Add(nodecell);
 			row.ContainingNodes.Add(textcell);
 			Table table = new Table();
 			table.ContainingNodes.Add(row);
 
-			Assert.Equal("<table><tr><td nowrap=\"true\"  rowspan=\"2\"  colspan=\"3\" ><hr/></td><td>x</td></tr></table>", table.Write());
+			Assert.Equal("<table><tr><td nowrap=\"true\"  rowspan=\"2\"  colspan=\"3\" ><hr/></td><td>x &lt; y</td></tr></table>", table.Write());
 		}
 
 		[Fact]
@@ -183,7 +183,7 @@ namespace Html.Tests
 			TextNode text = new TextNode();
 			text.Value = "a < b";
 			ListItem listitem = new ListItem();
-			listitem.Value = "first";
+			listitem.Value = "first & last";
 			List list = new List();
 			list.ContainingNodes.Add(listitem);
 			Image image = new Image();
@@ -198,7 +198,7 @@ namespace Html.Tests
 			divider.ContainingNodes.AddRange(new object[] { text, new HLine(), list, image, iframe, noscript });
 
 			Assert.Equal("<br/>", NewLine.Value);
-			Assert.Equal("<div id=\"main\"  class=\"wide\"  title=\"Main\" >a &lt; b<hr/><ul><li>first</li></ul>"
+			Assert.Equal("<div id=\"main\"  class=\"wide\"  title=\"Main\" >a &lt; b<hr/><ul><li>first &amp; last</li></ul>"
 				+ "<img src=\"a.png\"  height=\"40\"  width=\"30\" /><iframe src=\"in.html\"  name=\"in\" ></iframe>"
 				+ "<noscript><p></p></noscript></div>", divider.Write());
 		}
@@ -214,9 +214,9 @@ namespace Html.Tests
 			Assert.Equal("a<a href=\"a.html\" >bcd</a>ef", link.Insert("abcdef"));
 
 			ListItem item = new ListItem();
-			item.Value = "bcdefg";
+			item.Value = "&bcdefg";
 			item.Hyperlink = link;
-			Assert.Equal("<li>b<a href=\"a.html\" >cde</a>fg</li>", item.Write());
+			Assert.Equal("<li>&amp;<a href=\"a.html\" >bcd</a>efg</li>", item.Write());
 		}
 
 		[Fact]
@@ -225,7 +225,7 @@ namespace Html.Tests
 			Menu menu = new Menu();
 			menu.Visible = false;
 			MenuItem home = new MenuItem("home.html");
-			home.Value = "Home";
+			home.Value = "Home & away";
 			MenuItem plain = new MenuItem();
 			plain.Value = "Plain";
 			plain.OnClick = "f()";
@@ -242,7 +242,7 @@ namespace Html.Tests
 			Assert.Same(inner, submenu.ListMenu);
 			Assert.Equal("<ul style=\"display:none;\" ><li onclick=\"f()\" >Plain</li>"
 				+ "<li onclick=\"javascript:toggleDisplay(&#39;sub&#39;, event);\" >More"
-				+ "<ul id=\"sub\" ><li><a href=\"home.html\" >Home</a></li></ul></li></ul>", menu.Write());
+				+ "<ul id=\"sub\" ><li><a href=\"home.html\" >Home &amp; away</a></li></ul></li></ul>", menu.Write());
 			Assert.Contains("function toggleDisplay(id, event)", menu.ToggleMenu.Write());
 		}
 
