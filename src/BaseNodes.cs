@@ -144,8 +144,7 @@ namespace Html
 		{
 			get 
 			{
-				NewLine newline = new NewLine();
-				return newline.Write();
+				return new NewLine().Write();
 			}
 		}
 

@@ -1488,8 +1488,7 @@ namespace Html{
         {
             using (StreamReader sr = new StreamReader(PathToFile))
             {
-                String line = sr.ReadToEnd();
-                this._value = line;
+                this._value = sr.ReadToEnd();
             }
         }
 		#endregion
