@@ -281,10 +281,10 @@ namespace Html
 			get
 			{
 				// The response from the update URL replaces the contents of the element with id
-				// "calendar", which matches CalendarContainerId.
+				// CalendarContainerId.
 				string updatestring = "function updateCalendar(NewDate){AjaxRequest.get({'url':'" + _updateurl +
 					"?date=' + NewDate, 'onSuccess':function(req){\r\n\t\t\t\t\t\t\t\t\t\t" +
-					"document.getElementById('calendar').innerHTML = req.responseText;}\r\n\t\t\t\t\t\t\t\t\t\t\t});\r\n\t\t\t\t\t\t\t\t\t}";
+					"document.getElementById('" + CalendarContainerId + "').innerHTML = req.responseText;}\r\n\t\t\t\t\t\t\t\t\t\t\t});\r\n\t\t\t\t\t\t\t\t\t}";
 				
 				// setDate builds the date as month/day/year on the client, whatever Culture is
 				// set.
