@@ -1077,10 +1077,10 @@ namespace Html{
             {
                 _value = value;
 
-                TextNode _valuenode = new TextNode();
-                _valuenode.Value = _value;
+                TextNode valuenode = new TextNode();
+                valuenode.Value = _value;
 
-                _containingnodes.Add(_valuenode);
+                _containingnodes.Add(valuenode);
             }
         }
 
@@ -1189,17 +1189,17 @@ namespace Html{
 
 			datastream.Append(this.Title.Write());
 
-            Meta _metatag = new Meta();
-            _metatag.Name = "copyright";
-            _metatag.Content = "Copyright 2010 Dalrarix Jalriza ICT. All rights reserved.";
+            Meta metatag = new Meta();
+            metatag.Name = "copyright";
+            metatag.Content = "Copyright 2010 Dalrarix Jalriza ICT. All rights reserved.";
 
 
-			datastream.Append(_metatag.Write());
+			datastream.Append(metatag.Write());
 			
-			_metatag.Name = "generator";
-            _metatag.Content = "DataSpider HtmlEngine v1.0.";
+			metatag.Name = "generator";
+            metatag.Content = "DataSpider HtmlEngine v1.0.";
 
-            datastream.Append(_metatag.Write());
+            datastream.Append(metatag.Write());
             datastream.Append(_icon.Write());
 
 
@@ -1229,16 +1229,16 @@ namespace Html{
 
             this.Title.Write(StreamToWrite);
 
-            Meta _metatag = new Meta();
-            _metatag.Name = "copyright";
-            _metatag.Content = "Copyright 2011 Dalrarix Jalriza ICT. All rights reserved.";
+            Meta metatag = new Meta();
+            metatag.Name = "copyright";
+            metatag.Content = "Copyright 2011 Dalrarix Jalriza ICT. All rights reserved.";
 
-            _metatag.Write(StreamToWrite);
+            metatag.Write(StreamToWrite);
 
-            _metatag.Name = "generator";
-            _metatag.Content = "DataSpider HtmlEngine v1.1";
+            metatag.Name = "generator";
+            metatag.Content = "DataSpider HtmlEngine v1.1";
 
-            _metatag.Write(StreamToWrite);
+            metatag.Write(StreamToWrite);
             _icon.Write(StreamToWrite);
 
 			for(int tag=0;tag < MetaTags.Count; tag++)
